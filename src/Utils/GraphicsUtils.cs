@@ -132,12 +132,10 @@ namespace WELNEVEL.CoveragePlanApp.Utils {
               var mapPoint = CreateMapPoint(item2);
               points.Add(mapPoint);
             }
-
-            return CreateGraphic(points, feature, plan);
           }
         }
 
-        return null;
+        return CreateGraphic(points, feature, plan);
       }
       else {
         return null;
