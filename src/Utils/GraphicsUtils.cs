@@ -102,7 +102,7 @@ namespace WELNEVEL.CoveragePlanApp.Utils {
 
         // Six hex digits give opaque RGB, for example "FF0000" is red with A=255. Eight digits
         // supply alpha first.
-        var color = (Color) ColorConverter.ConvertFromString(value = "#" + value);
+        var color = (Color) ColorConverter.ConvertFromString("#" + value);
         return System.Drawing.Color.FromArgb(color.A, color.R, color.G, color.B);
       }
     }
