@@ -77,12 +77,9 @@ namespace WELNEVEL.CoveragePlanApp.Utils {
     }
 
     private static MapPoint CreateMapPoint(Position position) {
-      var longitude = position.Longitude;
-      var latitude = position.Latitude;
       // GeoJSON positions are longitude then latitude, and 4326 is WGS84. So x is longitude and y
       // is latitude.
-      var mapPoint = new MapPoint(longitude, latitude, new SpatialReference(4326));
-      return mapPoint;
+      return new MapPoint(position.Longitude, position.Latitude, new SpatialReference(4326));
     }
 
     private static System.Drawing.Color GetColor(string value, decimal? seed) {
