@@ -111,23 +111,21 @@ namespace WELNEVEL.CoveragePlanApp.Utils {
       if (feature.Geometry.Type == GeoJsonType.Polygon) {
         var polygon = feature.Geometry as BAMCIS.GeoJSON.Polygon;
         var points = new List<MapPoint>();
-        foreach (var item in polygon.Coordinates.ToList()) {
-          foreach (var item2 in item.Coordinates) {
-            var mapPoint = CreateMapPoint(item2);
-            points.Add(mapPoint);
+        foreach (var ring in polygon.Coordinates) {
+          foreach (var position in ring.Coordinates) {
+            points.Add(CreateMapPoint(position));
           }
         }
 
         return CreateGraphic(points, feature, plan);
       }
       else if (feature.Geometry.Type == GeoJsonType.MultiPolygon) {
-        var polygon = feature.Geometry as MultiPolygon;
+        var multiPolygon = feature.Geometry as MultiPolygon;
         var points = new List<MapPoint>();
-        foreach (var items in polygon.Coordinates) {
-          foreach (var item in items.Coordinates) {
-            foreach (var item2 in item.Coordinates) {
-              var mapPoint = CreateMapPoint(item2);
-              points.Add(mapPoint);
+        foreach (var polygon in multiPolygon.Coordinates) {
+          foreach (var ring in polygon.Coordinates) {
+            foreach (var position in ring.Coordinates) {
+              points.Add(CreateMapPoint(position));
             }
           }
         }
